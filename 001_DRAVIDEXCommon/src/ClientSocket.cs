@@ -1,0 +1,246 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using GJ.Common;
+using DRAVIDEX.Model.Common;
+
+namespace DRAVIDEX.Common
+{
+
+    /// <summary>
+    /// 客户端Socket
+    /// </summary>
+    public static class ClientSocket
+    {
+        /// <summary>
+        /// 客户端Socket连接，一直保持连接
+        /// </summary>
+        static System.Net.Sockets.Socket client;
+        static DataRead dr;
+        public static System.Net.Sockets.Socket ClientSocketVar
+        {
+            get
+            {
+                return client;
+            }
+            set
+            {
+                client = value;
+            }
+        }
+        public static DataRead DR
+        {
+            get
+            {
+                return dr;
+            }
+            set
+            {
+                dr = value;
+            }
+        }
+        /// <summary>
+        /// 服务器端口
+        /// </summary>
+        static int port = 20152;
+        public static int Port
+        {
+            get { return ClientSocket.port; }
+            set { ClientSocket.port = value; }
+        }
+        private static ManualResetEvent connectDone = new ManualResetEvent(false);
+        private static ManualResetEvent sendDone = new ManualResetEvent(false);
+        private static ManualResetEvent receiveDone = new ManualResetEvent(false);
+        /// <summary>
+        /// 连接服务器
+        /// </summary>
+        public static ManualResetEvent ConnectDone
+        {
+            get { return ClientSocket.connectDone; }
+        }
+        /// <summary>
+        /// 发送完毕回执
+        /// </summary>
+        public static ManualResetEvent SendDone
+        {
+            get { return ClientSocket.sendDone; }
+        }
+        /// <summary>
+        /// 接收数据回执
+        /// </summary>
+        public static ManualResetEvent ReceiveDone
+        {
+            get { return ClientSocket.receiveDone; }
+        }
+        /// <summary>
+        /// 数据流大小
+        /// </summary>
+        private static byte[] bfsize = null;
+        /// <summary>
+        /// 连接服务器
+        /// </summary>
+        public static void connectServer()
+        {
+            IPAddress ip = IPAddress.Parse("203.0.113.10");
+            IPEndPoint p = new IPEndPoint(ip, port);
+
+            try
+            {
+                bfsize = new byte[8192];
+                client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                client.ReceiveBufferSize = 8192;
+                client.SendBufferSize = 8192;
+                client.Blocking = false;            //非阻塞 客户端建议使用false
+                client.BeginConnect(p, new AsyncCallback(connectServerCallBack), client);
+            }
+            catch (SocketException)
+            {
+            }
+        }
+        /// <summary>
+        ///  连接服务器回执
+        /// </summary>
+        /// <param name="ar"></param>
+        private static void connectServerCallBack(IAsyncResult ar)
+        {
+            try
+            {
+                client = (Socket)ar.AsyncState;
+                client.EndConnect(ar);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        ///阻塞式发送  发送数据
+        /// </summary>
+        /// <param name="client"></param>
+        /// <param name="data"></param>
+        public static void Send(Socket client, byte[] data)
+        {
+            int intCount = client.Send(data, 0, data.Length, SocketFlags.None);
+        }
+        /// <summary>
+        /// 阻塞式发送  为了方便传送大数据  数据类型必须是ObjectModel
+        /// </summary>
+        /// <param name="client"></param>
+        /// <returns></returns>
+        public static ObjectModel Receive(Socket client)
+        {
+            client.Receive(bfsize, 0, bfsize.Length, SocketFlags.None);
+            ObjectModel result = (ObjectModel)GJ.Common.Public.DeserializeObject(bfsize);
+            return result;
+        }
+        /// <summary>
+        /// 阻塞式发送  直接得到接收过来的数据 并转换成List<byte>类型
+        /// </summary>
+        /// <param name="client"></param>
+        /// <returns></returns>
+        public static List<byte> ReceiveListByte(Socket client)
+        {
+            Thread.Sleep(100);
+            List<byte> list = new List<byte>();
+            int buffSize = client.ReceiveBufferSize;
+            int num = 0;
+            byte[] tempb = new Byte[buffSize];
+            int elemesize = client.Receive(tempb, 0, buffSize, SocketFlags.None);
+            list.AddRange(tempb);
+            int length = int.Parse(list[3].ToString());
+            byte[] keyb = list.GetRange(4, length).ToArray();
+
+            int pushkey = (int)GJ.Common.Public.DeserializeObject(keyb);
+            int datasize = 7 + length + pushkey;
+            Thread.Sleep(100);
+            int fornum = 0;
+            int fornum2 = datasize / buffSize;
+            if (datasize % buffSize != 0) fornum2++;
+            if (fornum2 > 1)
+            {
+                num = tempb.Length;
+                while (fornum < fornum2 - 1)
+                {
+                    tempb = new byte[buffSize];
+                    if (num + tempb.Length > datasize)
+                        tempb = new byte[datasize - num];
+                    client.Receive(tempb, 0, tempb.Length, SocketFlags.None);
+
+                    num += tempb.Length;
+                    fornum++;
+                    list.AddRange(tempb);
+                    Thread.Sleep(100);
+                }
+            }
+
+
+            return list;
+        }
+
+        /// <summary>
+        /// 异步发送
+        /// </summary>
+        /// <param name="client"></param>
+        /// <param name="data"></param>
+        public static void BeginSend(Socket client, byte[] data)
+        {
+            client.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(SendCallBack), client);
+            sendDone.WaitOne();
+        }
+        /// <summary>
+        /// 发送完成回执
+        /// </summary>
+        /// <param name="ar"></param>
+        private static void SendCallBack(IAsyncResult ar)
+        {
+            Socket client = (Socket)ar.AsyncState;
+            int count = client.EndSend(ar);
+            sendDone.Set();
+        }
+
+        /// <summary>
+        /// 异步接收
+        /// </summary>
+        /// <param name="client"></param>
+        public static ObjectModel BeginReceive(Socket client)
+        {
+            try
+            {
+                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.None, new AsyncCallback(ReceiveCallBack), client);
+                receiveDone.WaitOne();
+                ObjectModel result = (ObjectModel)GJ.Common.Public.DeserializeObject(bfsize);
+                return result;
+            }
+            catch (SocketException)
+            {
+                throw;
+            }
+
+        }
+        /// <summary>
+        /// 接收回执
+        /// </summary>
+        /// <param name="ar"></param>
+        private static void ReceiveCallBack(IAsyncResult ar)
+        {
+            try
+            {
+                Socket client = (Socket)ar.AsyncState;
+                int iRx = client.EndReceive(ar);
+                if (iRx <= 0)
+                {
+                    client.Shutdown(SocketShutdown.Both); //关闭双方数据流
+                    client.Close();
+                }
+                receiveDone.Set();
+            }
+            catch (SocketException)
+            {
+                throw;
+            }
+        }
+    }
+}

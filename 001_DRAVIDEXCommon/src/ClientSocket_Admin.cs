@@ -1,0 +1,229 @@
+using DRAVIDEX.Model.Common;
+using ELNEVEX.Common;
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Net;
+using System.Threading;
+
+namespace DRAVIDEX.Common
+{
+    public static class ClientSocket_Admin
+    {
+
+        private static int port = 20162;
+
+        private static Socket client;
+        private static DataRead dr;
+
+        private static ManualResetEvent connectDone = new ManualResetEvent(false);
+        private static ManualResetEvent sendDone = new ManualResetEvent(false);
+        private static ManualResetEvent receiveDone = new ManualResetEvent(false);
+        ///<summary>保存接收到的客户端的数据流</summary>
+        private static byte[] bfsize = null;
+
+        public static Socket ClientSocketVar
+        {
+            get { return ClientSocket_Admin.client; }
+            set { ClientSocket_Admin.client = value; }
+        }
+        public static DataRead DR
+        {
+            get { return ClientSocket_Admin.dr; }
+            set { ClientSocket_Admin.dr = value; }
+        }
+        public static int Port
+        {
+            get { return ClientSocket_Admin.port; }
+            set { ClientSocket_Admin.port = value; }
+        }
+        public static ManualResetEvent ConnectDone
+        {
+            get { return ClientSocket_Admin.connectDone; }
+        }
+
+        public static ManualResetEvent SendDone
+        {
+            get { return ClientSocket_Admin.sendDone; }
+        }
+
+        public static ManualResetEvent ReceiveDone
+        {
+            get { return ClientSocket_Admin.receiveDone; }
+        }
+
+        //连接到服务器
+        public static void connectServer()
+        {
+            IPAddress ipadr = IPAddress.Parse("203.0.113.10");
+            IPEndPoint ipep = new IPEndPoint(ipadr, port);
+            //创建socket实例,指定ip寻址方式、传输类型，协议方式
+            try
+            {
+                bfsize = new byte[1024 * 8];
+                client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                client.ReceiveBufferSize = 1024 * 8;
+                client.SendBufferSize = 1024 * 8;
+                client.Blocking = false;
+                client.BeginConnect(ipep, new AsyncCallback(connectServerCallBack), client);
+            }
+            catch (SocketException e)
+            {
+            }
+            finally
+            {
+            }
+        }
+
+        //连接时候的回掉函数
+        //BeginXX系列的方法，在异步执行结束后会自动调用callback函数，Result就是异步执行的返回结果
+        private static void connectServerCallBack(IAsyncResult ar)
+        {
+            try
+            {
+                client = (Socket)ar.AsyncState;
+                client.EndConnect(ar);
+            }
+            catch (Exception e)
+            {
+            }
+        }
+
+
+
+        //同步发送数据到客户端
+        public static void Send(Socket client, byte[] data)
+        {
+            client.Send(data, 0, data.Length, SocketFlags.None);
+        }
+
+        /// <summary>
+        /// 同步接受服务器上的数据
+        /// </summary>
+        /// <param name="client"></param>
+        /// <returns></returns>
+        public static ObjectModel Receive(Socket client)
+        {
+     
+
+            client.Receive(bfsize, 0, bfsize.Length, SocketFlags.None);
+
+            ObjectModel om = (ObjectModel)Public.DeserializeObject(bfsize);//将IO流反序列化成对象
+
+            return om;
+        }
+
+        public static List<byte> ReceiveListByte(Socket client)
+        {
+            List<byte> ListbyteSize = new List<byte>();
+            int Revieve_BufferSize =Convert.ToInt32( client.ReceiveBufferSize);
+            int Revieve_BufferSize_Count = 0;
+            byte[] byteszie = new byte[Revieve_BufferSize];
+            client.Receive(byteszie, 0, Revieve_BufferSize, SocketFlags.None);
+            ListbyteSize.AddRange(byteszie);
+
+            int length = int.Parse(ListbyteSize[3].ToString());
+            byte[] stlength = ListbyteSize.GetRange(4, length).ToArray();
+
+            int sizelength = (int)Public.DeserializeObject(stlength);//将IO流反序列化成对象
+            int PacketLenth = 3 + 4 + length + sizelength;
+            Thread.Sleep(100);
+
+            int revieve_Count=0;
+            int Remainder_Revieve=0;
+
+            revieve_Count=PacketLenth/Revieve_BufferSize;
+            Remainder_Revieve = PacketLenth % Revieve_BufferSize;
+            if(Remainder_Revieve > 0)
+                revieve_Count+=1;
+
+            if(revieve_Count>1)
+            {
+                Revieve_BufferSize_Count = byteszie.Length;
+                byte[] byteszie1;
+                for (int i = 0; (!(i >= (revieve_Count-1))); i++)
+                {
+                    byteszie1 = new byte[Revieve_BufferSize];
+                    if ((Revieve_BufferSize_Count + byteszie1.Length) > PacketLenth)
+                        byteszie1 = new byte[(PacketLenth - Revieve_BufferSize_Count)];
+                    client.Receive(byteszie1, 0, byteszie1.Length, SocketFlags.None);
+                    Revieve_BufferSize_Count = Revieve_BufferSize_Count + byteszie1.Length;
+                    ListbyteSize.AddRange(byteszie1);
+                    Thread.Sleep(100);
+                }
+            }
+
+            return ListbyteSize;
+        }
+
+        //异步发送数据到客户端
+        public static void BeginSend(Socket client, byte[] data)
+        {
+
+            sendDone.Reset();
+            client.BeginSend(data, 0, data.Length, 0,
+                 new AsyncCallback(SendCallBack), client);
+            sendDone.WaitOne();
+        }
+
+        private static void SendCallBack(IAsyncResult ar)
+        {
+            Socket client = (Socket)ar.AsyncState;
+            int bytesSend = client.EndSend(ar);
+            sendDone.Set();
+        }
+
+        /// <summary>
+        /// 异步接受信息
+        /// </summary>
+        /// <param name="client">Socket</param>
+        public static ObjectModel BeginReceive(Socket client)
+        {
+
+               try
+                {
+                receiveDone.Reset();
+                client.BeginReceive(bfsize, 0, bfsize.Length, 0,
+                        new AsyncCallback(ReceiveCallBack), client);
+            
+                  receiveDone.WaitOne();
+                    ObjectModel om = (ObjectModel)Public.DeserializeObject(bfsize);//将IO流反序列化成对象
+
+                    return om;
+                }
+                catch (SocketException se)
+                {
+                    throw;
+                }
+        }
+        /// <summary>
+        /// 异步读取回掉函数
+        /// </summary>
+        /// <param name="ar"></param>
+        private static void ReceiveCallBack(IAsyncResult ar)
+        {
+            try
+            {
+                Socket client = (Socket)ar.AsyncState;
+                int bytesRead = client.EndReceive(ar);
+
+                if (bytesRead > 0)
+                {
+                }
+                else
+                {
+                    client.Shutdown(SocketShutdown.Both);
+                    client.Close();
+                }
+                receiveDone.Set();
+            }
+            catch (SocketException se)
+            {
+                throw;
+            }
+        }
+
+
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace DRAVIDEX.Model
+{
+    public class Class1
+    {
+        public Class1()
+        { }
+    }
+}
