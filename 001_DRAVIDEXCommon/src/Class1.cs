@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using DRAVIDEX.Model.Admin;
 using System.Xml.Serialization;
 using HtmlAgilityPack;
 using DRAVIDEX.Model.Common;

@@ -1,5 +1,5 @@
 using DRAVIDEX.Model.Common;
-using ELNEVEX.Common;
+using GJ.Common;
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;

@@ -8,7 +8,6 @@ using GJ.Common;
 using HtmlAgilityPack;
 using System.Net;
 using DRAVIDEX.Model.Nipic;
-using System.Windows.Forms;
 
 namespace DRAVIDEX.Common
 {
@@ -27,7 +26,7 @@ namespace DRAVIDEX.Common
             {
                 HtmlWeb web = new HtmlWeb();
                 web.AutoDetectEncoding = false;
-                web.SetEncoding = Encoding.Default;
+                web.OverrideEncoding = Encoding.Default;
                 HtmlDocument doc = web.Load(url);
                 HtmlNodeCollection htmlNodesUA = doc.DocumentNode.SelectNodes("//table[@class='Tahoma huiz']");
                 HtmlNode htmlnodegongxiangfen = htmlNodesUA[0].ChildNodes[1].ChildNodes[11];

@@ -1,4 +1,3 @@
-using DRAVIDEX.Model.User;
 using System;
 using System.Net.Sockets;
 
