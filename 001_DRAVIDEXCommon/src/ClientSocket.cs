@@ -51,6 +51,15 @@ namespace DRAVIDEX.Common
             get { return ClientSocket.port; }
             set { ClientSocket.port = value; }
         }
+        /// <summary>
+        /// 服务器地址
+        /// </summary>
+        static string serverIP = "203.0.113.10";
+        public static string ServerIP
+        {
+            get { return ClientSocket.serverIP; }
+            set { ClientSocket.serverIP = value; }
+        }
         private static ManualResetEvent connectDone = new ManualResetEvent(false);
         private static ManualResetEvent sendDone = new ManualResetEvent(false);
         private static ManualResetEvent receiveDone = new ManualResetEvent(false);
@@ -84,7 +93,7 @@ namespace DRAVIDEX.Common
         /// </summary>
         public static void connectServer()
         {
-            IPAddress ip = IPAddress.Parse("203.0.113.10");
+            IPAddress ip = IPAddress.Parse(serverIP);
             IPEndPoint p = new IPEndPoint(ip, port);
 
             try
@@ -110,6 +119,7 @@ namespace DRAVIDEX.Common
             {
                 client = (Socket)ar.AsyncState;
                 client.EndConnect(ar);
+                connectDone.Set();
             }
             catch (Exception)
             {
@@ -149,31 +159,24 @@ namespace DRAVIDEX.Common
             int num = 0;
             byte[] tempb = new Byte[buffSize];
             int elemesize = client.Receive(tempb, 0, buffSize, SocketFlags.None);
-            list.AddRange(tempb);
+            list.AddRange(new ArraySegment<byte>(tempb, 0, elemesize));
             int length = int.Parse(list[3].ToString());
             byte[] keyb = list.GetRange(4, length).ToArray();
 
             int pushkey = (int)GJ.Common.Public.DeserializeObject(keyb);
             int datasize = 7 + length + pushkey;
             Thread.Sleep(100);
-            int fornum = 0;
-            int fornum2 = datasize / buffSize;
-            if (datasize % buffSize != 0) fornum2++;
-            if (fornum2 > 1)
+            num = elemesize;
+            while (num < datasize)
             {
-                num = tempb.Length;
-                while (fornum < fornum2 - 1)
-                {
-                    tempb = new byte[buffSize];
-                    if (num + tempb.Length > datasize)
-                        tempb = new byte[datasize - num];
-                    client.Receive(tempb, 0, tempb.Length, SocketFlags.None);
+                tempb = new byte[buffSize];
+                if (num + tempb.Length > datasize)
+                    tempb = new byte[datasize - num];
+                int count = client.Receive(tempb, 0, tempb.Length, SocketFlags.None);
 
-                    num += tempb.Length;
-                    fornum++;
-                    list.AddRange(tempb);
-                    Thread.Sleep(100);
-                }
+                num += count;
+                list.AddRange(new ArraySegment<byte>(tempb, 0, count));
+                Thread.Sleep(100);
             }
 
 
@@ -209,6 +212,7 @@ namespace DRAVIDEX.Common
         {
             try
             {
+                receiveDone.Reset();
                 client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.None, new AsyncCallback(ReceiveCallBack), client);
                 receiveDone.WaitOne();
                 ObjectModel result = (ObjectModel)GJ.Common.Public.DeserializeObject(bfsize);

@@ -37,6 +37,12 @@ namespace DRAVIDEX.Common
             get { return ClientSocket_Admin.port; }
             set { ClientSocket_Admin.port = value; }
         }
+        private static string serverIP = "203.0.113.10";
+        public static string ServerIP
+        {
+            get { return ClientSocket_Admin.serverIP; }
+            set { ClientSocket_Admin.serverIP = value; }
+        }
         public static ManualResetEvent ConnectDone
         {
             get { return ClientSocket_Admin.connectDone; }
@@ -55,7 +61,7 @@ namespace DRAVIDEX.Common
         //连接到服务器
         public static void connectServer()
         {
-            IPAddress ipadr = IPAddress.Parse("203.0.113.10");
+            IPAddress ipadr = IPAddress.Parse(serverIP);
             IPEndPoint ipep = new IPEndPoint(ipadr, port);
             //创建socket实例,指定ip寻址方式、传输类型，协议方式
             try
@@ -83,6 +89,7 @@ namespace DRAVIDEX.Common
             {
                 client = (Socket)ar.AsyncState;
                 client.EndConnect(ar);
+                connectDone.Set();
             }
             catch (Exception e)
             {
@@ -119,8 +126,8 @@ namespace DRAVIDEX.Common
             int Revieve_BufferSize =Convert.ToInt32( client.ReceiveBufferSize);
             int Revieve_BufferSize_Count = 0;
             byte[] byteszie = new byte[Revieve_BufferSize];
-            client.Receive(byteszie, 0, Revieve_BufferSize, SocketFlags.None);
-            ListbyteSize.AddRange(byteszie);
+            int Revieve_Size = client.Receive(byteszie, 0, Revieve_BufferSize, SocketFlags.None);
+            ListbyteSize.AddRange(new ArraySegment<byte>(byteszie, 0, Revieve_Size));
 
             int length = int.Parse(ListbyteSize[3].ToString());
             byte[] stlength = ListbyteSize.GetRange(4, length).ToArray();
@@ -129,28 +136,17 @@ namespace DRAVIDEX.Common
             int PacketLenth = 3 + 4 + length + sizelength;
             Thread.Sleep(100);
 
-            int revieve_Count=0;
-            int Remainder_Revieve=0;
-
-            revieve_Count=PacketLenth/Revieve_BufferSize;
-            Remainder_Revieve = PacketLenth % Revieve_BufferSize;
-            if(Remainder_Revieve > 0)
-                revieve_Count+=1;
-
-            if(revieve_Count>1)
+            Revieve_BufferSize_Count = Revieve_Size;
+            byte[] byteszie1;
+            while (Revieve_BufferSize_Count < PacketLenth)
             {
-                Revieve_BufferSize_Count = byteszie.Length;
-                byte[] byteszie1;
-                for (int i = 0; (!(i >= (revieve_Count-1))); i++)
-                {
-                    byteszie1 = new byte[Revieve_BufferSize];
-                    if ((Revieve_BufferSize_Count + byteszie1.Length) > PacketLenth)
-                        byteszie1 = new byte[(PacketLenth - Revieve_BufferSize_Count)];
-                    client.Receive(byteszie1, 0, byteszie1.Length, SocketFlags.None);
-                    Revieve_BufferSize_Count = Revieve_BufferSize_Count + byteszie1.Length;
-                    ListbyteSize.AddRange(byteszie1);
-                    Thread.Sleep(100);
-                }
+                byteszie1 = new byte[Revieve_BufferSize];
+                if ((Revieve_BufferSize_Count + byteszie1.Length) > PacketLenth)
+                    byteszie1 = new byte[(PacketLenth - Revieve_BufferSize_Count)];
+                Revieve_Size = client.Receive(byteszie1, 0, byteszie1.Length, SocketFlags.None);
+                Revieve_BufferSize_Count = Revieve_BufferSize_Count + Revieve_Size;
+                ListbyteSize.AddRange(new ArraySegment<byte>(byteszie1, 0, Revieve_Size));
+                Thread.Sleep(100);
             }
 
             return ListbyteSize;
