@@ -54,7 +54,11 @@ namespace DRAVIDEX.Stubs
                 while (true)
                 {
                     TcpClient connection = listener.AcceptTcpClient();
-                    Background(() => serve(connection));
+                    Background(() =>
+                    {
+                        try { serve(connection); }
+                        catch (IOException) { }
+                    });
                 }
             });
         }

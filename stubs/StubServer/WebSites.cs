@@ -31,7 +31,8 @@ namespace DRAVIDEX.Stubs
             {
                 NetworkStream stream = connection.GetStream();
                 StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                string[] requestLine = reader.ReadLine().Split(' ');
+                string requestLine = reader.ReadLine();
+                if (requestLine == null) return;
                 Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 string line;
                 while ((line = reader.ReadLine()) != "")
@@ -45,7 +46,7 @@ namespace DRAVIDEX.Stubs
                 }
                 char[] form = new char[headers.ContainsKey("Content-Length") ? int.Parse(headers["Content-Length"]) : 0];
                 reader.ReadBlock(form, 0, form.Length);
-                Uri url = new Uri(new Uri("http://" + headers["Host"]), requestLine[1]);
+                Uri url = new Uri(new Uri("http://" + headers["Host"]), requestLine.Split(' ')[1]);
                 string location;
                 string page = Page(url, new string(form), headers.ContainsKey("Cookie"),
                     ((IPEndPoint)connection.Client.RemoteEndPoint).Address.ToString(), out location);
