@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Runtime.Serialization;
 using DRAVIDEX.Model;
 using DRAVIDEX.Model.Common;
 using Xunit;
@@ -35,6 +37,7 @@ namespace DRAVIDEX.Tests
             Assert.Equal(new DateTime(2030, 1, 2), back.ExpireTime);
             Assert.Null(back.Role);
             Assert.Null(back.Email);
+            Assert.Throws<SerializationException>(() => BinaryUtil.BinaryDeserialize<object>(BinaryUtil.BinarySerialize(new ArrayList())));
         }
     }
 }

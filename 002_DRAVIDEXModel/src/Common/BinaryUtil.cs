@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
@@ -35,7 +37,35 @@ namespace DRAVIDEX.Model.Common
             using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(base64String)))
             {
                 BinaryFormatter binaryFormat = new BinaryFormatter();
+                binaryFormat.Binder = new ModelBinder();
                 return (T)binaryFormat.Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// 只让模型里的类型和简单的系统类型(及它们的数组、Nullable、List)被反序列化
+        /// </summary>
+        public class ModelBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !Allowed(type))
+                    throw new SerializationException("不允许反序列化的类型: " + typeName);
+                return type;
+            }
+
+            private static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                    return Allowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type definition = type.GetGenericTypeDefinition();
+                    return (definition == typeof(Nullable<>) || definition == typeof(List<>)) && Allowed(type.GetGenericArguments()[0]);
+                }
+                return type.Assembly == typeof(BinaryUtil).Assembly || type.IsPrimitive || type.IsEnum || type == typeof(string)
+                    || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan);
             }
         }
     }
