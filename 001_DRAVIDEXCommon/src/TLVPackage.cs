@@ -81,10 +81,11 @@ namespace DRAVIDEX.Common
                             byte[] valuedata;
                             if ((buffer[pos] & 0x80) == 0x80)
                             {
-                                for (int i = 0; i < 2; i++)
+                                int lenlen = buffer[pos] & 0x7F;
+                                for (int i = 0; i < lenlen; i++)
                                     length += (buffer[pos + 1 + i] << (i * 8));
                                 valuedata = new byte[length];
-                                Array.Copy(buffer, pos + 3, valuedata, 0, length);
+                                Array.Copy(buffer, pos + 1 + lenlen, valuedata, 0, length);
                             }
                             else
                             {

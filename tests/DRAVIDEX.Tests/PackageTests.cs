@@ -26,10 +26,12 @@ namespace DRAVIDEX.Tests
             buffer.AddRange(new byte[] { 0x04, 0x81, 200 });
             buffer.AddRange(Enumerable.Range(0, 200).Select(i => (byte)i));
             buffer.AddRange(new byte[] { 0x21, 0x05, 0x02, 0x03, 0x01, 0x02, 0x03 });
+            buffer.AddRange(new byte[] { 0x22, 0x81, 133, 0x02, 0x81, 130 });
+            buffer.AddRange(Enumerable.Range(0, 130).Select(i => (byte)i));
 
             List<TLVEntity> list = TLVPackage.Construct(buffer.ToArray());
 
-            Assert.Equal(4, list.Count);
+            Assert.Equal(5, list.Count);
             Assert.Equal(new byte[] { 0x01 }, list[0].Tag);
             Assert.Equal("abc", System.Text.Encoding.ASCII.GetString(list[0].Value));
             Assert.Equal(new byte[] { 0x1F, 0x81, 0x02 }, list[1].Tag);
@@ -39,6 +41,8 @@ namespace DRAVIDEX.Tests
             Assert.Equal(new byte[] { 0x21 }, list[3].Tag);
             Assert.Equal(new byte[] { 0x02 }, list[3].Sub_TLVEntity.Tag);
             Assert.Equal(new byte[] { 1, 2, 3 }, list[3].Sub_TLVEntity.Value);
+            Assert.Equal(new byte[] { 0x02 }, list[4].Sub_TLVEntity.Tag);
+            Assert.Equal(129, list[4].Sub_TLVEntity.Value[129]);
             Assert.Equal(buffer.ToArray(), TLVPackage.Parse(list));
         }
     }
