@@ -169,6 +169,8 @@ namespace DRAVIDEX.Common
             string address = "";
             HtmlDocument htmldoc = httpHelper.GetHtmlDocument2(url, "pass="+pass, true, cookie_115vip);
             HtmlNodeCollection htmlNodes = htmldoc.DocumentNode.SelectNodes("//div[@class='file-box']//div[@class='download-box']");
+            if (htmlNodes == null)
+                return "";
             foreach (HtmlNode node in htmlNodes)
             {
                 string temp = GJ.Common.StringHelper.InputTexts(node.ChildNodes[1].ChildNodes[7].InnerHtml);
@@ -252,7 +254,7 @@ namespace DRAVIDEX.Common
                 if (htmlNodes != null && htmlNodes.Count >= 3)
                 {
                     ip = htmlNodes[0].InnerText;
-                    string ipinfo = "abc";
+                    string ipinfo = htmlNodes[2].InnerText;
                     if (ipinfo.IndexOf("联通") >= 0)
                     {
                         iptype2 = "wt";

@@ -70,6 +70,7 @@ namespace DRAVIDEX.Tests
         public void Get115VipDownUrlUnescapesTheAddress()
         {
             Assert.Equal("http://cdn.115.com/files/abc123/photo.rar", zxpublic.Get115VipDownURL("http://115.com/s/abc123", "x7q2", SignedIn("115.com")));
+            Assert.Equal("", zxpublic.Get115VipDownURL("http://115.com/s/abc123", "wrong", SignedIn("115.com")));
         }
 
         [Fact]
