@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Collections.Generic;
 using System.Threading;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using GJ.Common;
 using DRAVIDEX.Model.Common;
@@ -98,11 +99,12 @@ namespace DRAVIDEX.Common
 
             try
             {
+                connectDone.Reset();
                 bfsize = new byte[8192];
                 client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 client.ReceiveBufferSize = 8192;
                 client.SendBufferSize = 8192;
-                client.Blocking = false;            //非阻塞 客户端建议使用false
+                client.Blocking = true;             //阻塞 同步的Receive要等数据到达
                 client.BeginConnect(p, new AsyncCallback(connectServerCallBack), client);
             }
             catch (SocketException)
@@ -142,8 +144,7 @@ namespace DRAVIDEX.Common
         /// <returns></returns>
         public static ObjectModel Receive(Socket client)
         {
-            client.Receive(bfsize, 0, bfsize.Length, SocketFlags.None);
-            ObjectModel result = (ObjectModel)GJ.Common.Public.DeserializeObject(bfsize);
+            ObjectModel result = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
             return result;
         }
         /// <summary>
@@ -190,6 +191,7 @@ namespace DRAVIDEX.Common
         /// <param name="data"></param>
         public static void BeginSend(Socket client, byte[] data)
         {
+            sendDone.Reset();
             client.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(SendCallBack), client);
             sendDone.WaitOne();
         }
@@ -213,9 +215,10 @@ namespace DRAVIDEX.Common
             try
             {
                 receiveDone.Reset();
-                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.None, new AsyncCallback(ReceiveCallBack), client);
+                //Peek: 只等数据到达, 整条消息从流中读出
+                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.Peek, new AsyncCallback(ReceiveCallBack), client);
                 receiveDone.WaitOne();
-                ObjectModel result = (ObjectModel)GJ.Common.Public.DeserializeObject(bfsize);
+                ObjectModel result = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
                 return result;
             }
             catch (SocketException)

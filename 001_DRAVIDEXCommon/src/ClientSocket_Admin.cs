@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Net;
 using System.Threading;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace DRAVIDEX.Common
 {
@@ -66,11 +67,12 @@ namespace DRAVIDEX.Common
             //创建socket实例,指定ip寻址方式、传输类型，协议方式
             try
             {
+                connectDone.Reset();
                 bfsize = new byte[1024 * 8];
                 client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 client.ReceiveBufferSize = 1024 * 8;
                 client.SendBufferSize = 1024 * 8;
-                client.Blocking = false;
+                client.Blocking = true;
                 client.BeginConnect(ipep, new AsyncCallback(connectServerCallBack), client);
             }
             catch (SocketException e)
@@ -113,9 +115,7 @@ namespace DRAVIDEX.Common
         {
      
 
-            client.Receive(bfsize, 0, bfsize.Length, SocketFlags.None);
-
-            ObjectModel om = (ObjectModel)Public.DeserializeObject(bfsize);//将IO流反序列化成对象
+            ObjectModel om = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
 
             return om;
         }
@@ -179,11 +179,12 @@ namespace DRAVIDEX.Common
                try
                 {
                 receiveDone.Reset();
-                client.BeginReceive(bfsize, 0, bfsize.Length, 0,
+                //Peek: 只等数据到达, 整条消息从流中读出
+                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.Peek,
                         new AsyncCallback(ReceiveCallBack), client);
             
                   receiveDone.WaitOne();
-                    ObjectModel om = (ObjectModel)Public.DeserializeObject(bfsize);//将IO流反序列化成对象
+                    ObjectModel om = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
 
                     return om;
                 }
