@@ -19,9 +19,9 @@ namespace DRAVIDEX.Common
         /// <summary>
         /// 客户端Socket连接，一直保持连接
         /// </summary>
-        static System.Net.Sockets.Socket client;
+        static Socket client;
         static DataRead dr;
-        public static System.Net.Sockets.Socket ClientSocketVar
+        public static Socket ClientSocketVar
         {
             get
             {
@@ -86,9 +86,9 @@ namespace DRAVIDEX.Common
             get { return ClientSocket.receiveDone; }
         }
         /// <summary>
-        /// 数据流大小
+        /// 接收数据流的缓冲区
         /// </summary>
-        private static byte[] bfsize = null;
+        private static byte[] buffer = null;
         /// <summary>
         /// 连接服务器
         /// </summary>
@@ -100,7 +100,7 @@ namespace DRAVIDEX.Common
             try
             {
                 connectDone.Reset();
-                bfsize = new byte[8192];
+                buffer = new byte[8192];
                 client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 client.ReceiveBufferSize = 8192;
                 client.SendBufferSize = 8192;
@@ -135,7 +135,7 @@ namespace DRAVIDEX.Common
         /// <param name="data"></param>
         public static void Send(Socket client, byte[] data)
         {
-            int intCount = client.Send(data, 0, data.Length, SocketFlags.None);
+            client.Send(data, 0, data.Length, SocketFlags.None);
         }
         /// <summary>
         /// 阻塞式发送  为了方便传送大数据  数据类型必须是ObjectModel
@@ -144,8 +144,7 @@ namespace DRAVIDEX.Common
         /// <returns></returns>
         public static ObjectModel Receive(Socket client)
         {
-            ObjectModel result = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
-            return result;
+            return (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
         }
         /// <summary>
         /// 阻塞式发送  直接得到接收过来的数据 并转换成List<byte>类型
@@ -156,27 +155,27 @@ namespace DRAVIDEX.Common
         {
             Thread.Sleep(100);
             List<byte> list = new List<byte>();
-            int buffSize = client.ReceiveBufferSize;
-            int num = 0;
-            byte[] tempb = new Byte[buffSize];
-            int elemesize = client.Receive(tempb, 0, buffSize, SocketFlags.None);
-            list.AddRange(new ArraySegment<byte>(tempb, 0, elemesize));
-            int length = int.Parse(list[3].ToString());
-            byte[] keyb = list.GetRange(4, length).ToArray();
+            int bufferSize = client.ReceiveBufferSize;
+            int receivedCount = 0;
+            byte[] chunk = new Byte[bufferSize];
+            int received = client.Receive(chunk, 0, bufferSize, SocketFlags.None);
+            list.AddRange(new ArraySegment<byte>(chunk, 0, received));
+            int length = list[3];
+            byte[] lengthBytes = list.GetRange(4, length).ToArray();
 
-            int pushkey = (int)GJ.Common.Public.DeserializeObject(keyb);
-            int datasize = 7 + length + pushkey;
+            int contentSize = (int)Public.DeserializeObject(lengthBytes);
+            int packetLength = 7 + length + contentSize;
             Thread.Sleep(100);
-            num = elemesize;
-            while (num < datasize)
+            receivedCount = received;
+            while (receivedCount < packetLength)
             {
-                tempb = new byte[buffSize];
-                if (num + tempb.Length > datasize)
-                    tempb = new byte[datasize - num];
-                int count = client.Receive(tempb, 0, tempb.Length, SocketFlags.None);
+                chunk = new byte[bufferSize];
+                if (receivedCount + chunk.Length > packetLength)
+                    chunk = new byte[packetLength - receivedCount];
+                int count = client.Receive(chunk, 0, chunk.Length, SocketFlags.None);
 
-                num += count;
-                list.AddRange(new ArraySegment<byte>(tempb, 0, count));
+                receivedCount += count;
+                list.AddRange(new ArraySegment<byte>(chunk, 0, count));
                 Thread.Sleep(100);
             }
 
@@ -202,7 +201,7 @@ namespace DRAVIDEX.Common
         private static void SendCallBack(IAsyncResult ar)
         {
             Socket client = (Socket)ar.AsyncState;
-            int count = client.EndSend(ar);
+            client.EndSend(ar);
             sendDone.Set();
         }
 
@@ -216,10 +215,9 @@ namespace DRAVIDEX.Common
             {
                 receiveDone.Reset();
                 //Peek: 只等数据到达, 整条消息从流中读出
-                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.Peek, new AsyncCallback(ReceiveCallBack), client);
+                client.BeginReceive(buffer, 0, buffer.Length, SocketFlags.Peek, new AsyncCallback(ReceiveCallBack), client);
                 receiveDone.WaitOne();
-                ObjectModel result = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
-                return result;
+                return (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));
             }
             catch (SocketException)
             {

@@ -21,7 +21,7 @@ namespace DRAVIDEX.Common
         private static ManualResetEvent sendDone = new ManualResetEvent(false);
         private static ManualResetEvent receiveDone = new ManualResetEvent(false);
         ///<summary>保存接收到的客户端的数据流</summary>
-        private static byte[] bfsize = null;
+        private static byte[] buffer = null;
 
         public static Socket ClientSocketVar
         {
@@ -68,7 +68,7 @@ namespace DRAVIDEX.Common
             try
             {
                 connectDone.Reset();
-                bfsize = new byte[1024 * 8];
+                buffer = new byte[1024 * 8];
                 client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 client.ReceiveBufferSize = 1024 * 8;
                 client.SendBufferSize = 1024 * 8;
@@ -115,41 +115,39 @@ namespace DRAVIDEX.Common
         {
      
 
-            ObjectModel om = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
-
-            return om;
+            return (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
         }
 
         public static List<byte> ReceiveListByte(Socket client)
         {
-            List<byte> ListbyteSize = new List<byte>();
-            int Revieve_BufferSize =Convert.ToInt32( client.ReceiveBufferSize);
-            int Revieve_BufferSize_Count = 0;
-            byte[] byteszie = new byte[Revieve_BufferSize];
-            int Revieve_Size = client.Receive(byteszie, 0, Revieve_BufferSize, SocketFlags.None);
-            ListbyteSize.AddRange(new ArraySegment<byte>(byteszie, 0, Revieve_Size));
+            List<byte> list = new List<byte>();
+            int bufferSize = client.ReceiveBufferSize;
+            int receivedCount = 0;
+            byte[] firstChunk = new byte[bufferSize];
+            int received = client.Receive(firstChunk, 0, bufferSize, SocketFlags.None);
+            list.AddRange(new ArraySegment<byte>(firstChunk, 0, received));
 
-            int length = int.Parse(ListbyteSize[3].ToString());
-            byte[] stlength = ListbyteSize.GetRange(4, length).ToArray();
+            int length = list[3];
+            byte[] lengthBytes = list.GetRange(4, length).ToArray();
 
-            int sizelength = (int)Public.DeserializeObject(stlength);//将IO流反序列化成对象
-            int PacketLenth = 3 + 4 + length + sizelength;
+            int contentSize = (int)Public.DeserializeObject(lengthBytes);//将IO流反序列化成对象
+            int packetLength = 3 + 4 + length + contentSize;
             Thread.Sleep(100);
 
-            Revieve_BufferSize_Count = Revieve_Size;
-            byte[] byteszie1;
-            while (Revieve_BufferSize_Count < PacketLenth)
+            receivedCount = received;
+            byte[] chunk;
+            while (receivedCount < packetLength)
             {
-                byteszie1 = new byte[Revieve_BufferSize];
-                if ((Revieve_BufferSize_Count + byteszie1.Length) > PacketLenth)
-                    byteszie1 = new byte[(PacketLenth - Revieve_BufferSize_Count)];
-                Revieve_Size = client.Receive(byteszie1, 0, byteszie1.Length, SocketFlags.None);
-                Revieve_BufferSize_Count = Revieve_BufferSize_Count + Revieve_Size;
-                ListbyteSize.AddRange(new ArraySegment<byte>(byteszie1, 0, Revieve_Size));
+                chunk = new byte[bufferSize];
+                if ((receivedCount + chunk.Length) > packetLength)
+                    chunk = new byte[(packetLength - receivedCount)];
+                received = client.Receive(chunk, 0, chunk.Length, SocketFlags.None);
+                receivedCount = receivedCount + received;
+                list.AddRange(new ArraySegment<byte>(chunk, 0, received));
                 Thread.Sleep(100);
             }
 
-            return ListbyteSize;
+            return list;
         }
 
         //异步发送数据到客户端
@@ -165,7 +163,7 @@ namespace DRAVIDEX.Common
         private static void SendCallBack(IAsyncResult ar)
         {
             Socket client = (Socket)ar.AsyncState;
-            int bytesSend = client.EndSend(ar);
+            client.EndSend(ar);
             sendDone.Set();
         }
 
@@ -180,13 +178,11 @@ namespace DRAVIDEX.Common
                 {
                 receiveDone.Reset();
                 //Peek: 只等数据到达, 整条消息从流中读出
-                client.BeginReceive(bfsize, 0, bfsize.Length, SocketFlags.Peek,
+                client.BeginReceive(buffer, 0, buffer.Length, SocketFlags.Peek,
                         new AsyncCallback(ReceiveCallBack), client);
             
                   receiveDone.WaitOne();
-                    ObjectModel om = (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
-
-                    return om;
+                    return (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
                 }
                 catch (SocketException se)
                 {
