@@ -7,6 +7,7 @@ using Ionic.Zlib;
 using System.Web;
 using DRAVIDEX.Model.Nipic;
 using GJ.Common;
+using DRAVIDEX.Model.Common;
 namespace DRAVIDEX.Common
 {
     public class TLVPackage
@@ -17,9 +18,9 @@ namespace DRAVIDEX.Common
         /// </summary>
         /// <param name="buffer"></param>
         /// <returns></returns>
-        public static List<DRAVIDEX.Model.Common.TLVEntity> Construct(byte[] buffer)
+        public static List<TLVEntity> Construct(byte[] buffer)
         {
-            List<DRAVIDEX.Model.Common.TLVEntity> resultList = new List<DRAVIDEX.Model.Common.TLVEntity>();
+            List<TLVEntity> resultList = new List<TLVEntity>();
             //指向当前位置的指针
             int pos = 0;
             //获取字节长度
@@ -29,13 +30,13 @@ namespace DRAVIDEX.Common
             const int constfetchLen = 76;
             const int constfetchValue = 86;
             int action = constconstruct;
-            DRAVIDEX.Model.Common.TLVEntity entity = null;
+            TLVEntity entity = null;
             while (pos < buffer.Length)
             {
                 switch (action)
                 {
                     case constconstruct:
-                        entity = new DRAVIDEX.Model.Common.TLVEntity();
+                        entity = new TLVEntity();
                         len = 0;
                         if ((buffer[pos] & 0x20) != 0x20)
                         {
@@ -93,9 +94,7 @@ namespace DRAVIDEX.Common
                                 valuedata = new byte[length];
                                 Array.Copy(buffer, pos + 1, valuedata, 0, length);
                             }
-                            entity.Sub_TLVEntity = new Model.Common.TLVEntity();
-                            List<DRAVIDEX.Model.Common.TLVEntity> tempresult = Construct(valuedata);
-                            entity.Sub_TLVEntity = tempresult[0];
+                            entity.Sub_TLVEntity = Construct(valuedata)[0];
                         }
                         action = constfetchLen;
                         break;
@@ -130,7 +129,7 @@ namespace DRAVIDEX.Common
                         break;
                     case constparse:
                     default:
-                        return new List<DRAVIDEX.Model.Common.TLVEntity>();
+                        return new List<TLVEntity>();
                 }
             }
             return resultList;
@@ -141,7 +140,7 @@ namespace DRAVIDEX.Common
         /// </summary>
         /// <param name="list"></param>
         /// <returns></returns>
-        public static byte[] Parse(List<DRAVIDEX.Model.Common.TLVEntity> list)
+        public static byte[] Parse(List<TLVEntity> list)
         {
 
             byte[] tempbuffer = new byte[4096];
@@ -150,7 +149,7 @@ namespace DRAVIDEX.Common
             while (i < list.Count)
             {
                 int len = 0;
-                DRAVIDEX.Model.Common.TLVEntity entity = list[i];
+                TLVEntity entity = list[i];
                 Array.Copy(entity.Tag, 0, tempbuffer, pos, entity.TagSize);
                 pos += entity.TagSize;
                 for (int j = 0; j < entity.LengthSize; j++)
@@ -169,7 +168,7 @@ namespace DRAVIDEX.Common
                 }
                 else
                 {
-                    List<DRAVIDEX.Model.Common.TLVEntity> templist = new List<DRAVIDEX.Model.Common.TLVEntity>();
+                    List<TLVEntity> templist = new List<TLVEntity>();
                     templist.Add(entity.Sub_TLVEntity);
                     byte[] tempbuffer2 = Parse(templist);
                     Array.Copy(tempbuffer2, 0, tempbuffer, pos, tempbuffer2.Length);
