@@ -30,13 +30,13 @@ namespace DRAVIDEX.Common
                 HtmlDocument doc = web.Load(url);
                 HtmlNodeCollection htmlNodesUA = doc.DocumentNode.SelectNodes("//table[@class='Tahoma huiz']");
                 HtmlNode htmlnodegongxiangfen = htmlNodesUA[0].ChildNodes[1].ChildNodes[11];
-                string xiazaiyuil = htmlNodesUA[0].ChildNodes[3].ChildNodes[11].ChildNodes[0].Attributes["href"].Value;//获取该素材的开通会员后的下载页面
-                if (htmlnodegongxiangfen.InnerHtml.Contains("共享分") && xiazaiyuil != "")
+                string xiazaiurl = htmlNodesUA[0].ChildNodes[3].ChildNodes[11].ChildNodes[0].Attributes["href"].Value;//获取该素材的开通会员后的下载页面
+                if (htmlnodegongxiangfen.InnerHtml.Contains("共享分") && xiazaiurl != "")
                 {
                     gongxiangfen = htmlnodegongxiangfen.ChildNodes[0].ChildNodes[0].InnerHtml;
                     if (gongxiangfen != "")
                     {
-                        downurl = xiazaiyuil;
+                        downurl = xiazaiurl;
                         return int.Parse(gongxiangfen);
                     }
                 }
@@ -63,8 +63,8 @@ namespace DRAVIDEX.Common
             {
                 int index = url.IndexOf("id=");
                 
-                string temp1= url.Substring(index + 3);
-                downurl = "http://www.nipic.com/act/down_go1.asp?id=" + temp1 + "&kid=" + kid;
+                string id= url.Substring(index + 3);
+                downurl = "http://www.nipic.com/act/down_go1.asp?id=" + id + "&kid=" + kid;
             }
             return downurl;
         }
@@ -173,10 +173,10 @@ namespace DRAVIDEX.Common
                 return "";
             foreach (HtmlNode node in htmlNodes)
             {
-                string temp = GJ.Common.StringHelper.InputTexts(node.ChildNodes[1].ChildNodes[7].InnerHtml);
-                int index = temp.IndexOf("url")+6;
-                int index2 = temp.IndexOf("type")-3;
-                address = temp.Substring(index,index2-index);
+                string script = GJ.Common.StringHelper.InputTexts(node.ChildNodes[1].ChildNodes[7].InnerHtml);
+                int index = script.IndexOf("url")+6;
+                int index2 = script.IndexOf("type")-3;
+                address = script.Substring(index,index2-index);
                 break;
             }
             if (address != "")
@@ -185,9 +185,8 @@ namespace DRAVIDEX.Common
                 string downaddress = httpHelper.GetHtml2(address2, "", false, cookie_115vip);
                 int index3 = downaddress.IndexOf("data") + 7;
                 int index4 = downaddress.Length - 2;
-                string temp2=downaddress.Substring(index3,index4-index3);
-                string temp3 = temp2.Replace("\\/","/");
-                return temp3;
+                string escapedAddress=downaddress.Substring(index3,index4-index3);
+                return escapedAddress.Replace("\\/","/");
                 
             }
 
@@ -199,12 +198,10 @@ namespace DRAVIDEX.Common
             try
             {
                 string result = "";
-                string sc = sc115;
-                string scp = scpass;
-                int index_x = sc.IndexOf("#");
-                string sc1_htmladd = sc.Substring(0,index_x);
+                int index_x = sc115.IndexOf("#");
+                string sc1_htmladd = sc115.Substring(0,index_x);
                 HttpHelper hHelper = new HttpHelper();
-                HtmlDocument hDocument = hHelper.GetHtmlDocument(sc1_htmladd, "pass="+scp, true, null);
+                HtmlDocument hDocument = hHelper.GetHtmlDocument(sc1_htmladd, "pass="+scpass, true, null);
                 HtmlNodeCollection htmlnodes = hDocument.DocumentNode.SelectNodes("//div[@class='container']//div[@class='col-main']//div[@class='download-box']//ul");
                 if (htmlnodes == null)
                 {
@@ -213,10 +210,10 @@ namespace DRAVIDEX.Common
                 }
                 foreach (HtmlNode htmlnode in htmlnodes)
                 {
-                    string sc1_temp = htmlnode.ChildNodes[7].InnerHtml;
-                    int index1 = sc1_temp.IndexOf("url:") + 6;
-                    int index2 = sc1_temp.IndexOf("type:");
-                    string javascriptadd = sc1_temp.Substring(index1, index2 - index1);
+                    string script = htmlnode.ChildNodes[7].InnerHtml;
+                    int index1 = script.IndexOf("url:") + 6;
+                    int index2 = script.IndexOf("type:");
+                    string javascriptadd = script.Substring(index1, index2 - index1);
                     string address = GJ.Common.StringHelper.InputTexts(javascriptadd);
                     string address1 = address.Substring(0, address.Length - 3);
                     string address2 = sc1_htmladd +address1;
