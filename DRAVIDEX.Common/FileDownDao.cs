@@ -104,15 +104,15 @@ namespace DRAVIDEX.Common
         /// <returns></returns>
         protected static string GetFileName(string url)
         {
-            string str1 = "";
+            string fileName = "";
             int i = url.LastIndexOf("/");
-            str1 = url.Substring(i);
-            int p = str1.IndexOf("?");
+            fileName = url.Substring(i);
+            int p = fileName.IndexOf("?");
             if (p >= 0)
             {
-                str1 = str1.Substring(0,p);
+                fileName = fileName.Substring(0,p);
             }
-            return str1;
+            return fileName;
         }
 
     }
