@@ -6,7 +6,7 @@ using DRAVIDEX.Model.Common;
 
 namespace DRAVIDEX.Common
 {
-    public class PlaceholderClass
+    public class Class1
     {
     }
 
@@ -29,8 +29,7 @@ namespace DRAVIDEX.Common
             allBytes.AddRange(content);
             //结束标记
             allBytes.AddRange(m_EndMark);
-            byte[] newBytes = allBytes.ToArray();
-            return newBytes;
+            return allBytes.ToArray();
         }
 
         public static byte[] GetPageBytes(byte[] tag, byte[] length, byte[] content)
@@ -46,8 +45,7 @@ namespace DRAVIDEX.Common
             allBytes.AddRange(content);
             //结束标记
             allBytes.AddRange(m_EndMark);
-            byte[] newBytes = allBytes.ToArray();
-            return newBytes;
+            return allBytes.ToArray();
         } 
 
         public static byte[] GetPageBytes(byte[] tag,byte[] lengthsize, byte[] length, byte[] content)
@@ -65,8 +63,7 @@ namespace DRAVIDEX.Common
             allBytes.AddRange(content);
             //结束标记
             allBytes.AddRange(m_EndMark);
-            byte[] newBytes = allBytes.ToArray();
-            return newBytes;
+            return allBytes.ToArray();
         }  
 
         public static byte[] GetPageBytes(byte[] tag, byte[] lengthsize, byte[] length,byte[] fenzhi, byte[] content)
@@ -86,8 +83,7 @@ namespace DRAVIDEX.Common
             allBytes.AddRange(content);
             //结束标记
             allBytes.AddRange(m_EndMark);
-            byte[] newBytes = allBytes.ToArray();
-            return newBytes;
+            return allBytes.ToArray();
         }         
     }
 }
