@@ -75,7 +75,7 @@ namespace DRAVIDEX.Common
                 client.Blocking = true;
                 client.BeginConnect(ipep, new AsyncCallback(connectServerCallBack), client);
             }
-            catch (SocketException e)
+            catch (SocketException)
             {
             }
             finally
@@ -93,7 +93,7 @@ namespace DRAVIDEX.Common
                 client.EndConnect(ar);
                 connectDone.Set();
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -184,7 +184,7 @@ namespace DRAVIDEX.Common
                   receiveDone.WaitOne();
                     return (ObjectModel)new BinaryFormatter { Binder = new BinaryUtil.ModelBinder() }.Deserialize(new NetworkStream(client));//将IO流反序列化成对象
                 }
-                catch (SocketException se)
+                catch (SocketException)
                 {
                     throw;
                 }
@@ -210,7 +210,7 @@ namespace DRAVIDEX.Common
                 }
                 receiveDone.Set();
             }
-            catch (SocketException se)
+            catch (SocketException)
             {
                 throw;
             }

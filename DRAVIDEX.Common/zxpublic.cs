@@ -43,7 +43,7 @@ namespace DRAVIDEX.Common
                 downurl = "";
                 return 0;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 downurl = "";
                 return-1;
@@ -225,7 +225,7 @@ namespace DRAVIDEX.Common
                 }
                 return result;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return "遇到问题,请与管理员联系";
             }
@@ -272,7 +272,7 @@ namespace DRAVIDEX.Common
                 iptype = iptype2;
                 return ip;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 iptype = "wt";
                 return "192.168.1.1";
